@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Box : MonoBehaviour
+{
+    public static bool isMove = true;
+    public static int totalJumps = 1;
+}
