@@ -70,7 +70,7 @@ public class Elephant : MonoBehaviour
             if (jumpHasFired)
             {
                 // Pushes up and forward together.
-                myTransform.rigidbody.AddForce(new Vector3(1, 1, 0) * force * Time.deltaTime, ForceMode.Acceleration);
+                myTransform.rigidbody.AddForce(new Vector3(1, 1, 0) * force, ForceMode.VelocityChange);
                 jumpHasFired = false;
             }
         }

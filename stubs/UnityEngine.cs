@@ -58,15 +58,15 @@ public class MonoBehaviour : Component
 public class Transform : Component
 {
     public Vector3 position;
-    public void Translate(Vector3 v) => position = position + v;
+    public void Translate(Vector3 v) => position += v;
 }
 
-public enum ForceMode { Acceleration }
+public enum ForceMode { Force, VelocityChange }
 
 public class Rigidbody : Component
 {
     public Vector3 velocity;
-    public void AddForce(Vector3 force, ForceMode mode = 0) => velocity = velocity + force * Time.deltaTime;
+    public void AddForce(Vector3 force, ForceMode mode = 0) => velocity += mode > 0 ? force : force * Time.deltaTime;
 }
 
 public class Collision

@@ -21,7 +21,7 @@ public class GameTests
     public void Jump(float x, float push)
     {
         Input.touches = [new Touch { position = new Vector3(x, -4) }];
-        Time.Step(1);
+        Time.Step(.5f);
         elephant.SendMessage("OnCollisionStay", top);
         Assert.Equal(new Vector3(push, push), elephant.rigidbody.velocity);
     }
